@@ -413,9 +413,8 @@ public class GamePlay : MonoBehaviour
         //Timer Here
         Timer -= Time.deltaTime;
         // Example: Timer 125.4 gives minutes 2 and seconds 5, so the text reads " 02 : 05".
-        // Seconds are rounded, not floored, so 59.6 remaining gives minutes 0 and seconds 60.
         float minutes = Mathf.Floor(Timer / 60);
-        float seconds = Mathf.RoundToInt(Timer % 60);
+        float seconds = Mathf.Floor(Timer % 60);
         TimerText.text = " " + minutes.ToString("00") + " : " + seconds.ToString("00");
 		
         // Health is static and changed by pickups in other scripts. The slider is pushed from it

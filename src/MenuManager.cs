@@ -185,6 +185,14 @@ public class MenuManager : MonoBehaviour
     {
         EventSelectContent("User Satrt Playing Level No. 15", "Level 15 Button");
     }
+    // The level buttons call this after their analytics: GamePlay reads the level from
+    // "LevelNumber", and its unlocks read LevelNo.
+    public void LevelSelect(int level)
+    {
+        LevelNo = level;
+        PlayerPrefs.SetInt("LevelNumber", level);
+        Application.LoadLevel("GamePlay");
+    }
     public void PlayButtonEvent()
     {
         EventSelectContent("User Start Playing Game", "Play Button Clicked");

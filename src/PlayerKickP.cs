@@ -21,11 +21,11 @@ public class PlayerKickP : MonoBehaviour
     {
         if (Other.gameObject.tag == "Enemy" && MoveBehaviour.IsFightKick == true)
         {
-            Other.gameObject.GetComponent<EnemyAI>().gotHit();
-            Other.gameObject.GetComponent<EnemyAI>().HitSoundPlay();
+            Other.gameObject.GetComponent<PoliceMan>().gotHit();
+            Other.gameObject.GetComponent<PoliceMan>().HitSoundPlay();
             // Each kick takes 3 health off the enemy; PoliceMan's Update handles the death once
             // Health reaches 0.
-            Other.gameObject.GetComponent<EnemyAI>().Health = Other.gameObject.GetComponent<EnemyAI>().Health - 3;
+            Other.gameObject.GetComponent<PoliceMan>().Health = Other.gameObject.GetComponent<PoliceMan>().Health - 3;
             Instantiate(PunchParticle, transform.position, transform.rotation);
         }
 

@@ -131,7 +131,7 @@ public class PoliceMan : MonoBehaviour
 
             EnemyAnimator.SetTrigger("Death");
             gameObject.GetComponent<bl_MiniMapItem>().HideItem();
-            GetComponent<EnemyAI>().enabled = false;
+            GetComponent<PoliceMan>().enabled = false;
             Destroy(this.gameObject, 5);
             // Every enemy's death reduces this counter by exactly one, because the Death flag
             // stops this block from running twice.

@@ -11,6 +11,7 @@ public class VolumeControl : MonoBehaviour
         // Restores the saved music volume; it defaults to 1 when nothing has been stored yet.
         GetComponent<AudioSource>().Play();
         GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("CurVol", 1);
+        MusicSlider.value = GetComponent<AudioSource>().volume;
         Debug.Log("No Slider Dectected");
         // The sound slider is optional, so the listener volume is restored only in scenes that
         // have one.
