@@ -73,11 +73,10 @@ public static class Program
     // A button: the first enabled script of an active object that has a public handler of that name.
     static Action Press(string handler, string[] args)
     {
-        MonoBehaviour script = Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
-            .FirstOrDefault(s => s.enabled && s.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
+        MonoBehaviour script = Engine.Scripts()
+            .FirstOrDefault(s => s.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
             ?? throw new ArgumentException("no handler named " + handler);
-        ParameterInfo[] parameters = script.GetType().GetMethod(handler).GetParameters();
-        object[] values = parameters.Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+        object[] values = script.GetType().GetMethod(handler).GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         return () => Engine.Send(script, handler, values);
     }
 

@@ -453,7 +453,8 @@ namespace UnityEngine
             }
         }
 
-        internal static IEnumerable<MonoBehaviour> Scripts()
+        // The enabled scripts of the active objects, in scene order.
+        public static IEnumerable<MonoBehaviour> Scripts()
         {
             return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(s => s.enabled);
         }
