@@ -662,13 +662,14 @@ public class GamePlay : MonoBehaviour
     IEnumerator LevelComplete()
     {
         yield return new WaitForSeconds(3);
-        // Even-numbered levels show the rate prompt until the player has rated. Timescale is
-        // zeroed here because Pnl is not changed, and the complete panel only appears after Rate
-        // or RateNo.
+        // Even-numbered levels show the rate prompt until the player has rated. Pnl names the rate
+        // panel, which has no branch in the switch, so nothing hides it or restores timescale, and
+        // the complete panel only appears after Rate or RateNo.
         if (PlayerPrefs.GetInt("LevelNumber") % 2 == 0 && PlayerPrefs.GetInt("RateUs") == 0)
         {
             Time.timeScale = 0;
             RatePnl.SetActive(true);
+            Pnl = "RatePnl";
         }
         else
         {

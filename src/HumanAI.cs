@@ -18,8 +18,8 @@ public class HumanAI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	    // When the agent nears its target it moves on to the next point, looping through the
-	    // points in order.
-	    if(agent.remainingDistance<0.7f)
+	    // points in order. A pending path has no remaining distance yet.
+	    if(!agent.pathPending && agent.remainingDistance<0.7f)
         {
             NextPoint();
         }

@@ -49,11 +49,10 @@ public class MoveObjects : MonoBehaviour
     void Update()
     {
         // Choose the next destination point when the agent gets
-        // close to the current one.
-        if (agent.remainingDistance < 0.5f)
+        // close to the current one. A stopped agent keeps its point, and a pending path has no
+        // remaining distance yet.
+        if (agent.enabled && !agent.pathPending && agent.remainingDistance < 0.5f)
         {
-            // remainingDistance is read on the agent, so Update depends on the agent being enabled
-            // again after the trigger exit.
             GotoNextPoint();
         }
     }
@@ -68,8 +67,8 @@ public class MoveObjects : MonoBehaviour
             {
                 transform.GetChild(i).GetComponent<wheelRotate>().enabled = false;
             }
-            // This is the first wheelRotate found in the scene, not one on this vehicle, and the
-            // exit handler does not turn it back on.
+            // This is the first wheelRotate found in the scene, not one on this vehicle; the exit
+            // handler turns it back on.
             wheelRotateScript.enabled = false;
             agent.enabled = false;
         }
@@ -84,6 +83,7 @@ public class MoveObjects : MonoBehaviour
             {
                 transform.GetChild(i).GetComponent<wheelRotate>().enabled = true;
             }
+            wheelRotateScript.enabled = true;
             agent.enabled = true;
           
         }

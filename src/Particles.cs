@@ -32,21 +32,19 @@ public class Particles : MonoBehaviour
         if (other.gameObject.tag == "Player" && PSbool == true)
         {
             GamePlay.Score += 30;
-        }
-        // Everything below runs for any collider, not only the Player, so the pickup can be used
-        // up without scoring.
-        PSbool = false;
-        Destroy(this.gameObject, 0f);
-        MoveBehaviourScript.triggerSoundT();
+            PSbool = false;
+            Destroy(this.gameObject, 0f);
+            MoveBehaviourScript.triggerSoundT();
 
-        gameObject.GetComponent<bl_MiniMapItem>().HideItem();
-        // Each pair is a level number and the exact score at which its goal appears. For example,
-        // level 3 needs 210, which is 7 pickups at 30 each. Because the check uses ==, any other
-        // score source that jumps past the total skips the reveal.
-        if ((PlayerPrefs.GetInt("LevelNumber") == 3 && GamePlay.Score == 210) || (PlayerPrefs.GetInt("LevelNumber") == 11 && GamePlay.Score == 330) || (PlayerPrefs.GetInt("LevelNumber") == 13 && GamePlay.Score == 510) || (PlayerPrefs.GetInt("LevelNumber") == 7 && GamePlay.Score == 60))
-        {
-            InGameDes.gameObject.SetActive(true);
-            GreenPoint.gameObject.SetActive(true);
+            gameObject.GetComponent<bl_MiniMapItem>().HideItem();
+            // Each pair is a level number and the exact score at which its goal appears. For example,
+            // level 3 needs 210, which is 7 pickups at 30 each. Because the check uses ==, any other
+            // score source that jumps past the total skips the reveal.
+            if ((PlayerPrefs.GetInt("LevelNumber") == 3 && GamePlay.Score == 210) || (PlayerPrefs.GetInt("LevelNumber") == 11 && GamePlay.Score == 330) || (PlayerPrefs.GetInt("LevelNumber") == 13 && GamePlay.Score == 510) || (PlayerPrefs.GetInt("LevelNumber") == 7 && GamePlay.Score == 60))
+            {
+                InGameDes.gameObject.SetActive(true);
+                GreenPoint.gameObject.SetActive(true);
+            }
         }
 
     }

@@ -66,14 +66,15 @@ public class PoliceMan : MonoBehaviour
             float Mag = Distance.sqrMagnitude;
 
             // Distances are compared as squared magnitudes: 500 is about 22.4 units, 50 about 7.1,
-            // 5 about 2.2 and 3 about 1.7.
+            // 5 about 2.2 and 3 about 1.7. The enemy closes in down to its attack range: 5 while
+            // the player flies, else 3.
             if (Mag >= 500f)
             {
                 EnemyAnimator.SetBool("Run", false);
-                EnemyAnimator.SetBool("KickPunch", true);
+                EnemyAnimator.SetBool("KickPunch", false);
                 agent.speed = 0;
             }
-            else if (Mag > 0.6f && Mag < 50)
+            else if (Mag > (FlyBehaviour.SpiderFly ? 5f : 3f) && Mag < 50)
             {
                 agent.speed = 5;
                 // The enemy runs only while the player's height is inside one of the bands 9–14,
@@ -149,13 +150,13 @@ public class PoliceMan : MonoBehaviour
 
             if (audiocheck == true)
             {
-                HitAudioSource.PlayOneShot(HitSound);
+                HitAudioSource.PlayOneShot(Male ? HitSound : HitSoundF);
 
                 audiocheck = false;
             }
 
-            // Replays the hit sound 2 seconds later. For male enemies this also re-enables
-            // audiocheck for the next immediate hit sound.
+            // Replays the hit sound 2 seconds later and re-enables audiocheck for the next
+            // immediate hit sound.
             Invoke("HitSoundPlay", 2);
         }
 
@@ -169,6 +170,7 @@ public class PoliceMan : MonoBehaviour
         }
         else
         {
+            audiocheck = true;
             HitAudioSource.PlayOneShot(HitSoundF);
         }
 

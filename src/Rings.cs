@@ -32,19 +32,18 @@ public class Rings : MonoBehaviour
         if (other.gameObject.tag == "Player" && PSbool == true)
         {
             GamePlay.Score += 30;
-        }
-        // Runs for any collider, so a non-Player can use up the ring without scoring.
-        PSbool = false;
-        Destroy(this.gameObject, 0f);
-        MoveBehaviourScript.triggerSoundT();
+            PSbool = false;
+            Destroy(this.gameObject, 0f);
+            MoveBehaviourScript.triggerSoundT();
 
-        gameObject.GetComponent<bl_MiniMapItem>().HideItem();
-        // 60 is two pickups at 30 each; any other way of changing the score can skip past this
-        // exact value.
-        if (GamePlay.Score == 60)
-        {
-            InGameDes.gameObject.SetActive(true);
-            Enemy.gameObject.SetActive(true);
+            gameObject.GetComponent<bl_MiniMapItem>().HideItem();
+            // 60 is two pickups at 30 each; any other way of changing the score can skip past this
+            // exact value.
+            if (GamePlay.Score == 60)
+            {
+                InGameDes.gameObject.SetActive(true);
+                Enemy.gameObject.SetActive(true);
+            }
         }
 
     }

@@ -540,13 +540,17 @@ namespace UnityEngine.AI
         Vector3 target;
         bool hasPath;
 
+        // A new destination's path is found at the agent's next step; until then it is pending and
+        // its remaining distance reads zero.
+        public bool pathPending { get; private set; }
+
         public Vector3 destination
         {
             get { return target; }
-            set { target = value; hasPath = true; }
+            set { target = value; hasPath = true; pathPending = true; }
         }
 
-        public float remainingDistance { get { return hasPath ? (target - transform.position).magnitude : 0f; } }
+        public float remainingDistance { get { return hasPath && !pathPending ? (target - transform.position).magnitude : 0f; } }
 
         public bool SetDestination(Vector3 target)
         {
@@ -556,8 +560,10 @@ namespace UnityEngine.AI
 
         internal void Move()
         {
+            if (!enabled) return;
+            pathPending = false;
             float step = speed * Time.deltaTime, left = remainingDistance;
-            if (!enabled || left == 0f) return;
+            if (left == 0f) return;
             transform.position = left <= step ? target : transform.position + (target - transform.position) * (step / left);
         }
     }

@@ -203,11 +203,14 @@ public class LevelTests : Play
     public void EvenLevelsAskForARatingUntilRated()
     {
         Level(2);
+        Do("press pause", "press Resume");
         GamePlay.Score = 90;
         Do("wait 3.2");
         Assert.True(Active("RatePnl"));
         Assert.False(Active("CompletePnl"));
         Assert.Equal(0, Time.timeScale);
+        Engine.Frame();
+        Assert.True(Active("RatePnl"));
         Do("press RateNo");
         Assert.True(Active("CompletePnl"));
         Level(4);
@@ -265,7 +268,7 @@ public class PickupTests : Play
     {
         Level(1);
         bl_MiniMapItem item = Get<bl_MiniMapItem>("Coin");
-        Do("enter Player Coin");
+        Do("enter Enemy1 Coin", "enter Player Coin");
         Assert.Equal(30, GamePlay.Score);
         Assert.False(item.OnMiniMap);
         Assert.Null(Find("Coin"));
@@ -294,7 +297,7 @@ public class PickupTests : Play
         Level(4);
         Do("enter Player Coin");
         Assert.False(Active("Enemy"));
-        Do("enter Player Ring");
+        Do("enter Enemy1 Ring", "enter Player Ring");
         Assert.Equal(60, GamePlay.Score);
         Assert.True(Active("InGameDes") && Active("Enemy"));
     }
@@ -398,10 +401,10 @@ public class EnemyTests : Play
         Level(1);
         Enemy1.gotHit();
         Get<PoliceMan>("Enemy2").gotHit();
-        Assert.DoesNotContain("sound: Enemy2 plays HitSoundF", Printed);
+        Assert.Contains("sound: Enemy2 plays HitSoundF", Printed);
         Do("wait 2.1");
         Assert.Equal(2, Printed.Count(l => l == "sound: Enemy1 plays HitSound"));
-        Assert.Contains("sound: Enemy2 plays HitSoundF", Printed);
+        Assert.Equal(2, Printed.Count(l => l == "sound: Enemy2 plays HitSoundF"));
     }
 
     [Fact]
@@ -410,8 +413,7 @@ public class EnemyTests : Play
         Level(1);
         Animator animator = Get<Animator>("Enemy2");
         NavMeshAgent agent = Get<NavMeshAgent>("Enemy2");
-        Assert.True(animator.bools["KickPunch"]);
-        Assert.False(animator.bools["Run"]);
+        Assert.False(animator.bools["KickPunch"] || animator.bools["Run"]);
         Do("move Enemy2 0 10 5");
         Assert.True(animator.bools["Run"]);
         Assert.Equal(5, agent.speed);
@@ -420,10 +422,14 @@ public class EnemyTests : Play
         Assert.Equal(0, agent.speed);
         Do("move Player 0 30 1", "move Enemy2 0 30 5");
         Assert.True(animator.bools["Run"]);
-        Do("move Enemy2 0 30 1.5");
+        Do("move Enemy2 0 30 2.5");
         Assert.True(animator.bools["KickPunch"]);
         Assert.False(animator.bools["Run"]);
         Assert.Equal(0, agent.speed);
+        Do("move Enemy2 0 30 3");
+        Assert.True(animator.bools["Run"]);
+        Do("press Fly");
+        Assert.True(animator.bools["KickPunch"]);
     }
 
     [Fact]
@@ -446,6 +452,7 @@ public class TrafficTests : Play
     {
         Level(1);
         Transform car = Find("Car").transform, wheel = Find("Wheel1").transform;
+        Assert.Equal(Find("CarPoint1").transform.position, Get<NavMeshAgent>("Car").destination);
         Do("wait 2");
         Assert.True(car.position.x > 50);
         Do("enter Car Player");
@@ -464,6 +471,7 @@ public class TrafficTests : Play
     {
         Level(1);
         NavMeshAgent walker = Get<NavMeshAgent>("Walker");
+        Assert.Equal(Find("WalkPoint1").transform.position, walker.destination);
         Do("wait 3.4");
         Assert.Equal(Find("WalkPoint2").transform.position, walker.destination);
         Do("wait 3");
