@@ -67,7 +67,7 @@ public class GamePlay : MonoBehaviour
         // GameOver
         boolCmp = true;
         boolFail = true;
-        moveBehaviourScript = FindObjectOfType(typeof(MoveBehaviour)) as MoveBehaviour;
+        moveBehaviourScript = FindObjectOfType<MoveBehaviour>();
         // Score is static and is reset for the same reason. Completion compares it against
         // TotalCash, so a leftover value could finish or block the level.
         Score = 0;

@@ -5,7 +5,7 @@ public class Health : MonoBehaviour {
     public GameObject HealthC;
 	// Use this for initialization
 	void Start () {
-        MoveBehaviourScript = FindObjectOfType(typeof(MoveBehaviour)) as MoveBehaviour;
+        MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
     }
 	
 	// Update is called once per frame

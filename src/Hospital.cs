@@ -10,7 +10,7 @@ public class Hospital : MonoBehaviour {
     public GameObject DroDes;
 	// Use this for initialization
 	void Start () {
-        MoveBehaviourScript = FindObjectOfType(typeof(MoveBehaviour)) as MoveBehaviour;
+        MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
         ScoreBoolt = true;
         hospital.gameObject.SetActive(true);
 
